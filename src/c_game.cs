@@ -93,7 +93,7 @@ public class c_game : MonoBehaviour {
 				}
 			}
 			if (nomberOfGame == 2) {
-				if (second_scr.miss2 != true) {
+				if (second_scr.miss2 != true && second_scr.miss4 != true) {
 					second_scr.f_checkAwAy2 ();
 				} else {
 					
