@@ -26,6 +26,7 @@ public class c_bonusCoins : MonoBehaviour {
 			second_scr.pos_coints = c_Second.me_positionPlayer.notUse;
 			cointsParent.transform.position = new Vector3(-50,0,0);
 			StopCoroutine ("f_cointMoov");
+			coinsMoov = false;
 			second_scr.missCoins = false;
 		}
 	}
@@ -82,9 +83,6 @@ public class c_bonusCoins : MonoBehaviour {
 				second_scr.missCoins = false;
 			}
 			yield return null;
-			// Cleared after the first yield, so the flag only blocks a restart within that same
-			// frame.
-			coinsMoov = false;
 		}
 	}
 }

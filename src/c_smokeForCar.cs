@@ -14,12 +14,12 @@ public class c_smokeForCar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	// Once the game ends, every car except the mission cars is moved off-screen to x -30 and set
-	// idle; a car matching just one of the two checks is still moved by the other.
-	if (c_MainScr.instance.GameFinish && scnd_scr.ob_carToMission2 != ob_car) {
+	// idle; each check leaves out both mission cars.
+	if (c_MainScr.instance.GameFinish && scnd_scr.ob_carToMission2 != ob_car && scnd_scr.ob_carToMission != ob_car) {
 			ob_car.transform.position = new Vector3 (-30,0,0);
 			ob_car.GetComponentInChildren<Animator> ().Play ("idle");
 		}
-		if (c_MainScr.instance.GameFinish && scnd_scr.ob_carToMission != ob_car) {
+		if (c_MainScr.instance.GameFinish && scnd_scr.ob_carToMission != ob_car && scnd_scr.ob_carToMission2 != ob_car) {
 			ob_car.transform.position = new Vector3 (-30,0,0);
 			ob_car.GetComponentInChildren<Animator> ().Play ("idle");
 		}

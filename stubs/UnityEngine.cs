@@ -319,8 +319,10 @@ namespace UnityEngine {
 	public class ParticleSystem : Component {
 		internal float born = Time.time;
 
-		// Its duration is one second after it is made or copied.
+		// Its duration is one second after it is made or copied; a destroyed one can't be asked, as in the engine.
 		public bool IsAlive () {
+			if (b_destroyed)
+				throw new InvalidOperationException ("MissingReferenceException: the ParticleSystem has been destroyed");
 			return Time.time < born + 1f;
 		}
 	}

@@ -255,6 +255,8 @@ public class GameTests {
 		Assert.True (c_MainScr.instance.GameFinish && c_MainScr.endGame && second.fin);
 		Assert.False (panel.windowOpen || signal.sound_car.isPlaying);
 		Assert.Null (GameObject.Find ("main"));
-		Assert.All (second.ml_cars, ob_car => Assert.Equal (-30, ob_car.transform.position.x));
+		// The mission cars stop where they are; the others leave.
+		Assert.Equal (6, second.ob_carToMission.transform.position.y);
+		Assert.All (second.ml_cars.Where (ob_car => ob_car != second.ob_carToMission && ob_car != second.ob_carToMission2), ob_car => Assert.Equal (-30, ob_car.transform.position.x));
 	}
 }
