@@ -9,7 +9,7 @@ public class c_game : MonoBehaviour {
 	public int timeNewGame;
 	public bool rain;
 	private int nomberOfGame;
-	private int xc;
+	private int missionIndex;
 	public c_bonusCoins cooinBonus_scr;
 
 	// Use this for initialization
@@ -68,10 +68,10 @@ public class c_game : MonoBehaviour {
 	public void f_game() {
 		if (!c_MainScr.instance.GameFinish) {
 			// The index wraps at 40, so only the first 40 entries are ever used.
-			nomberOfGame = ml_nomberOfmission [xc];
-			xc++;
-			if (xc == 40) {
-				xc = 0;
+			nomberOfGame = ml_nomberOfmission [missionIndex];
+			missionIndex++;
+			if (missionIndex == 40) {
+				missionIndex = 0;
 			}
 			if (nomberOfGame == 0) {
 				// Rain needs no other mission or open roof and lasts 90 seconds; while blocked,

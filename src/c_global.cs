@@ -25,14 +25,14 @@ public class c_global : MonoBehaviour {
 		// Stores the sound set for the device language so it can be compared later.
 		p_sound = C_Sound.instance.f_ChangeLang (C_Sound.f_GetLang ());
 
-		StartCoroutine (DoDo ());
+		StartCoroutine (f_loadFirstPage ());
 		Invoke ("f_soundInvoke",1f);
 	
 	}
 	/// <summary>
 	/// After a 2.5 second splash, loads scene 1.
 	/// </summary>
-	IEnumerator DoDo ()
+	IEnumerator f_loadFirstPage ()
 	{
 		yield return new WaitForSeconds (2.5f);
 		Application.LoadLevel(1);
