@@ -67,7 +67,6 @@ public class c_bonusCoins : MonoBehaviour {
 				second_scr.Invoke ("f_checkAwAy3",1.2f);
 			}
 		}
-		a = 0;
 	}
 
 	public IEnumerator f_cointMoov(){

@@ -63,7 +63,6 @@ public class c_game : MonoBehaviour {
 				}
 			}
 		}
-		a = 0;
 	}
 	public void f_game() {
 		if (!c_MainScr.instance.GameFinish) {
@@ -108,7 +107,7 @@ public class c_game : MonoBehaviour {
 					Invoke ("f_game", 1.5f);
 				}
 			}			
-		} else {}
+		}
 	}
 	public List<int> ml_nomberOfmission = new List<int> ();
 

@@ -43,7 +43,6 @@ public class c_paenl : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	Ray ray;
 	RaycastHit hit;
 	private Ray m_ray;
 	void Update () {
