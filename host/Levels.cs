@@ -58,7 +58,7 @@ public static class Levels {
 		f_fill (panel);
 		// The six buttons in a row at the screen's foot, before the world.
 		string[] colors = { "green", "blue", "red", "purple", "yellow", "orange" };
-		for (int a = 0; a < 6; a++) {
+		for (int a = 0; a < colors.Length; a++) {
 			GameObject button = (GameObject)typeof (c_paenl).GetField ("ob_bt_" + colors [a]).GetValue (panel);
 			button.tag = colors [a] + " button";
 			button.AddComponent<SpriteRenderer> ();
@@ -68,7 +68,7 @@ public static class Levels {
 		// Each way on its own row, from x -10 to 10: 1 at the top, 2, 3 the player's, 4 down.
 		List<Transform>[] ml_ways = { second.ml_wayForCarMIiss1, second.ml_wayForCarMIiss2, second.ml_wayForCarMIiss3, second.ml_wayForCarMIiss4 };
 		float[] rows = { 6, 3, 0, -3 };
-		for (int w = 0; w < 4; w++)
+		for (int w = 0; w < ml_ways.Length; w++)
 			for (int a = 0; a < 3; a++)
 				ml_ways [w].Add (f_at (f_ob ("way" + (w + 1)), 10 * a - 10, rows [w]).transform);
 		f_box (f_at (f_ob ("top_start"), -10, 6), 1);

@@ -19,7 +19,7 @@ namespace UnityEngine {
 		// The host's builder of a level's scene.
 		public static Action<int> f_build;
 		internal static List<Timer> ml_timers = new List<Timer> ();
-		internal static int level = -1;
+		internal static int levelToLoad = -1;
 		static int frame;
 		static HashSet<MonoBehaviour> ml_started = new HashSet<MonoBehaviour> ();
 		static HashSet<(Collider, Collider)> ml_touching = new HashSet<(Collider, Collider)> ();
@@ -30,15 +30,15 @@ namespace UnityEngine {
 			ml_timers.Clear ();
 			ml_started.Clear ();
 			ml_touching.Clear ();
-			level = -1;
+			levelToLoad = -1;
 			frame = 0;
 			Time.time = 0;
 		}
 
 		public static void f_step () {
-			if (level >= 0) {
-				int index = level;
-				level = -1;
+			if (levelToLoad >= 0) {
+				int index = levelToLoad;
+				levelToLoad = -1;
 				foreach (Transform root in ml_roots.ToList ())
 					if (!root.gameObject.b_keep)
 						Object.Destroy (root.gameObject);

@@ -54,7 +54,7 @@ namespace UnityEngine {
 		static GameObject f_copy (GameObject original, Transform parent, Dictionary<Object, Object> ml_copies) {
 			GameObject copy = new GameObject (original.name) { tag = original.tag, activeSelf = original.activeSelf };
 			copy.transform.parent = parent;
-			copy.transform.local = original.transform.local;
+			copy.transform.localPosition = original.transform.localPosition;
 			ml_copies [original] = copy;
 			ml_copies [original.transform] = copy.transform;
 			foreach (Component component in original.ml_components.Skip (1)) {
@@ -182,23 +182,23 @@ namespace UnityEngine {
 	}
 
 	public class Transform : Component {
-		internal Vector3 local;
-		internal Transform up;
+		internal Vector3 localPosition;
+		internal Transform m_parent;
 		internal List<Transform> ml_children = new List<Transform> ();
 		public Quaternion rotation;
 
 		public Vector3 position {
-			get { return up == null ? local : up.position + local; }
-			set { local = up == null ? value : value - up.position; }
+			get { return m_parent == null ? localPosition : m_parent.position + localPosition; }
+			set { localPosition = m_parent == null ? value : value - m_parent.position; }
 		}
 
 		public Transform parent {
-			get { return up; }
+			get { return m_parent; }
 			set {
 				Vector3 world = position;
-				Engine.f_siblings (up).Remove (this);
-				up = value;
-				Engine.f_siblings (up).Add (this);
+				Engine.f_siblings (m_parent).Remove (this);
+				m_parent = value;
+				Engine.f_siblings (m_parent).Add (this);
 				position = world;
 			}
 		}
@@ -254,7 +254,7 @@ namespace UnityEngine {
 		}
 
 		public static void LoadLevel (int index) {
-			Engine.level = index;
+			Engine.levelToLoad = index;
 		}
 	}
 
