@@ -14,12 +14,8 @@ public class c_smokeForCar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	// Once the game ends, every car except the mission cars is moved off-screen to x -30 and set
-	// idle; each check leaves out both mission cars.
+	// idle.
 	if (c_MainScr.instance.GameFinish && scnd_scr.ob_carToMission2 != ob_car && scnd_scr.ob_carToMission != ob_car) {
-			ob_car.transform.position = new Vector3 (-30,0,0);
-			ob_car.GetComponentInChildren<Animator> ().Play ("idle");
-		}
-		if (c_MainScr.instance.GameFinish && scnd_scr.ob_carToMission != ob_car && scnd_scr.ob_carToMission2 != ob_car) {
 			ob_car.transform.position = new Vector3 (-30,0,0);
 			ob_car.GetComponentInChildren<Animator> ().Play ("idle");
 		}
